@@ -108,24 +108,24 @@ public class MyCurrentPos : MonoBehaviour
         }
     }
     /// <summary>
-    /// Wraps the slot counter from 4 back to 1 and sets _start once a full set of four ranks has
+    /// Wraps the slot counter from 5 back to 1 and sets _start once a full set of four ranks has
     /// been handed out.
     /// </summary>
     void CheckCurrentPositionVal()
     {
-        if (PlayerTimer._currentPos > 3)
+        if (PlayerTimer._currentPos > 4)
         {
             PlayerTimer._currentPos = 1;
             _start = true;
         }
     }
     /// <summary>
-    /// Also wraps _currentPos every frame, without setting _start, so a value above 3 never
+    /// Also wraps _currentPos every frame, without setting _start, so a value above 4 never
     /// survives into the next crossing.
     /// </summary>
     void Update()
     {
-        if (PlayerTimer._currentPos > 3)
+        if (PlayerTimer._currentPos > 4)
         {
             PlayerTimer._currentPos = 1;
         }
