@@ -134,10 +134,9 @@ public class MyCurrentPos : MonoBehaviour
     void GenerateBotRank(int[] wavePoints)
     {
 
-        // wavePoints holds the bot counters from before this crossing, so a bot must exceed all
-        // three to be treated as leader; if none does, the stored bot positions are only capped
-        // and shown.
-        if (wavePointCounterBot1 > wavePoints.Max())
+        // A bot leads the others only when it has crossed more often than both other bots; if none
+        // does, the stored bot positions are only capped and shown.
+        if (wavePointCounterBot1 > Mathf.Max(wavePointCounterBot2, wavePointCounterBot3))
         {
             PlayerTimer._player1Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -157,7 +156,7 @@ public class MyCurrentPos : MonoBehaviour
             }
             CheckCurrentPositionVal();
         }
-        else if (wavePointCounterBot2 > wavePoints.Max())
+        else if (wavePointCounterBot2 > Mathf.Max(wavePointCounterBot1, wavePointCounterBot3))
         {
             PlayerTimer._player2Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -175,7 +174,7 @@ public class MyCurrentPos : MonoBehaviour
             }
             CheckCurrentPositionVal();
         }
-        else if (wavePointCounterBot3 > wavePoints.Max())
+        else if (wavePointCounterBot3 > Mathf.Max(wavePointCounterBot1, wavePointCounterBot2))
         {
             PlayerTimer._player3Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -212,7 +211,7 @@ public class MyCurrentPos : MonoBehaviour
     /// </summary>
     void GenerateOtherPlayerRankForPlayer1(int[] wavePoints)
     {
-        if (wavePointCounterBot2 > wavePoints.Max())
+        if (wavePointCounterBot2 > Mathf.Max(wavePointCounterPlayer, wavePointCounterBot3))
         {
             PlayerTimer._player2Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -231,7 +230,7 @@ public class MyCurrentPos : MonoBehaviour
             }
             CheckCurrentPositionVal();
         }
-        else if (wavePointCounterBot3 > wavePoints.Max())
+        else if (wavePointCounterBot3 > Mathf.Max(wavePointCounterPlayer, wavePointCounterBot2))
         {
             PlayerTimer._player3Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -249,7 +248,7 @@ public class MyCurrentPos : MonoBehaviour
             }
             CheckCurrentPositionVal();
         }
-        else if (wavePointCounterPlayer > wavePoints.Max())
+        else if (wavePointCounterPlayer > Mathf.Max(wavePointCounterBot2, wavePointCounterBot3))
         {
             PlayerTimer._yourPos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -285,7 +284,7 @@ public class MyCurrentPos : MonoBehaviour
     /// </summary>
     void GenerateOtherPlayerRankForPlayer2(int[] wavePoints)
     {
-        if (wavePointCounterBot1 > wavePoints.Max())
+        if (wavePointCounterBot1 > Mathf.Max(wavePointCounterPlayer, wavePointCounterBot3))
         {
             PlayerTimer._player1Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -303,7 +302,7 @@ public class MyCurrentPos : MonoBehaviour
             }
             CheckCurrentPositionVal();
         }
-        else if (wavePointCounterBot3 > wavePoints.Max())
+        else if (wavePointCounterBot3 > Mathf.Max(wavePointCounterPlayer, wavePointCounterBot1))
         {
             PlayerTimer._player3Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -321,7 +320,7 @@ public class MyCurrentPos : MonoBehaviour
             }
             CheckCurrentPositionVal();
         }
-        else if (wavePointCounterPlayer > wavePoints.Max())
+        else if (wavePointCounterPlayer > Mathf.Max(wavePointCounterBot1, wavePointCounterBot3))
         {
             PlayerTimer._yourPos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -358,7 +357,7 @@ public class MyCurrentPos : MonoBehaviour
     /// </summary>
     void GenerateOtherPlayerRankForPlayer3(int[] wavePoints)
     {
-        if (wavePointCounterBot1 > wavePoints.Max())
+        if (wavePointCounterBot1 > Mathf.Max(wavePointCounterPlayer, wavePointCounterBot2))
         {
             PlayerTimer._player1Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -376,7 +375,7 @@ public class MyCurrentPos : MonoBehaviour
             }
             CheckCurrentPositionVal();
         }
-        else if (wavePointCounterBot2 > wavePoints.Max())
+        else if (wavePointCounterBot2 > Mathf.Max(wavePointCounterPlayer, wavePointCounterBot1))
         {
             PlayerTimer._player2Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
@@ -394,7 +393,7 @@ public class MyCurrentPos : MonoBehaviour
             }
             CheckCurrentPositionVal();
         }
-        else if (wavePointCounterPlayer > wavePoints.Max())
+        else if (wavePointCounterPlayer > Mathf.Max(wavePointCounterBot1, wavePointCounterBot2))
         {
             PlayerTimer._yourPos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;

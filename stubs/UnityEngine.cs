@@ -26,6 +26,14 @@ namespace UnityEngine
     }
 
     /// <summary>
+    /// Maths helpers.
+    /// </summary>
+    public static class Mathf
+    {
+        public static int Max(int a, int b) { return a > b ? a : b; }
+    }
+
+    /// <summary>
     /// A part attached to a GameObject.
     /// </summary>
     public class Component

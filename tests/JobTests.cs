@@ -148,4 +148,26 @@ public class JobTests
         scene.Handle("cross PlayerCollider");
         Assert.Equal("1", scene.posLabels[0].text);
     }
+
+    [Fact]
+    public void ARankedCarRanksTheOthersBehindTheOneThatLeadsThem()
+    {
+        // Start zeroes each instance's counters and an instance raises only its own, so the test
+        // sets them: the crossing car and the next one in the list have crossed once before.
+        string[] colliders = { "PlayerCollider", "car1Collider", "car2Collider", "car3Collider" };
+        string[] expected = { "1,2,4,3", "3,1,2,4", "3,4,1,2", "2,4,3,1" };
+        for (int i = 0; i < colliders.Length; i++)
+        {
+            Example scene = new Example();
+            MyCurrentPos pos = scene.colliders[colliders[i]].GetComponent<MyCurrentPos>();
+            int[] counters = new int[4];
+            counters[i] = counters[(i + 1) % 4] = 1;
+            pos.wavePointCounterPlayer = counters[0];
+            pos.wavePointCounterBot1 = counters[1];
+            pos.wavePointCounterBot2 = counters[2];
+            pos.wavePointCounterBot3 = counters[3];
+            scene.Handle("cross " + colliders[i]);
+            Assert.Equal(expected[i], string.Join(",", System.Array.ConvertAll(scene.posLabels, label => label.text)));
+        }
+    }
 }
