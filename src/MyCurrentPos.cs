@@ -351,9 +351,7 @@ public class MyCurrentPos : MonoBehaviour
         _posLevelbot3.text = PlayerTimer._player3Pos.ToString();
     }
     /// <summary>
-    /// After bot 3 ranks, orders bot 1, bot 2 and the player. The compare at the first branch uses
-    /// bot 3's own counter, which was just raised, so the inner branch can still differ from the
-    /// other two orderings.
+    /// After bot 3 ranks, orders bot 1, bot 2 and the player the same way.
     /// </summary>
     void GenerateOtherPlayerRankForPlayer3(int[] wavePoints)
     {
@@ -361,9 +359,9 @@ public class MyCurrentPos : MonoBehaviour
         {
             PlayerTimer._player1Pos = PlayerTimer._currentPos;
             PlayerTimer._currentPos++;
-            if (wavePointCounterBot3 > wavePointCounterPlayer)
+            if (wavePointCounterBot2 > wavePointCounterPlayer)
             {
-                PlayerTimer._player3Pos = PlayerTimer._currentPos;
+                PlayerTimer._player2Pos = PlayerTimer._currentPos;
                 PlayerTimer._currentPos++;
                 PlayerTimer._yourPos = PlayerTimer._currentPos;
             }
@@ -371,7 +369,7 @@ public class MyCurrentPos : MonoBehaviour
             {
                 PlayerTimer._yourPos = PlayerTimer._currentPos;
                 PlayerTimer._currentPos++;
-                PlayerTimer._player3Pos = PlayerTimer._currentPos;
+                PlayerTimer._player2Pos = PlayerTimer._currentPos;
             }
             CheckCurrentPositionVal();
         }
