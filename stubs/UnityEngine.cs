@@ -30,7 +30,7 @@ namespace UnityEngine
     /// </summary>
     public static class Mathf
     {
-        public static int Max(int a, int b) { return a > b ? a : b; }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
     }
 
     /// <summary>
