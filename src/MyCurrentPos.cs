@@ -8,10 +8,6 @@ using UnityEngine;
 /// </summary>
 public class MyCurrentPos : MonoBehaviour
 {
-    /// <summary>
-    /// Each collider's own counters start at 0, so a car only counts its own crossings; the other
-    /// counters in its instance stay 0 unless set in the inspector.
-    /// </summary>
     public int _mycurrentPos;
     public static bool _start;
     public UILabel _posLevel;
@@ -19,6 +15,10 @@ public class MyCurrentPos : MonoBehaviour
     public UILabel _posLevelbot2;
     public UILabel _posLevelbot3;
 
+    /// <summary>
+    /// Each collider's own counters start at 0, so a car only counts its own crossings; Start also
+    /// zeroes the other counters in its instance, which then stay 0.
+    /// </summary>
     public int wavePointCounterPlayer;
     public int wavePointCounterBot1;
     public int wavePointCounterBot2;
